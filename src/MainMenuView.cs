@@ -1,0 +1,8 @@
+using Assets.Code.ViewModel.Generated;
+
+/// <summary>
+/// No behaviour beyond the generated base.
+/// </summary>
+public class MainMenuView : MainMenuViewViewBase
+{
+}
