@@ -1,5 +1,4 @@
 using Assets.LogoMania.Components.Scripts.Analytics;
-using Assets.LogoMania.Support.IoC.Attributes;
 
 using UnityEngine;
 

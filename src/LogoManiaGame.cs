@@ -18,7 +18,7 @@ public class LogoManiaGame : LogoManiaGameBase
 	{
 		Mode = _LogoManiaGameSettings.Mode;
 
-		if (Mode == GameMode.Main) 
+		if (Mode == GameMode.LogoMania) 
 		{
 			LogoManiaGameController = new MainGameController();
 			// Both modes register as "LogoManiaGame", which other controllers inject by that name.

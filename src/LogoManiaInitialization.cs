@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Assets.LogoMania.Components.Scripts.Ads;
 using Assets.LogoMania.Components.Scripts.Analytics;
 using Assets.LogoMania.Components.Scripts.DateTime;
+using DateTimeUtility;
 using UniExtensions;
 using Assets.LogoMania.Components.Scripts.Facebook;
 using Assets.LogoMania.Components.Scripts.Random;

@@ -3,6 +3,7 @@ using UnityEngine;
 using strange.extensions.context.api;
 using strange.extensions.injector.api;
 using Assets.LogoMania.Components.Scripts.DateTime;
+using DateTimeUtility;
 using Assets.LogoMania.Components.Scripts.Logos;
 using Assets.LogoMania.Components.Scripts.Analytics;
 using Assets.LogoMania.Components.Scripts.Random;

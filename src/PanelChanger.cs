@@ -1,9 +1,6 @@
 using System.Collections;
 using Assets.LogoMania.Components.Scripts;
 using Assets.LogoMania.Components.Scripts.Ads;
-using Assets.LogoMania.Components.Scripts.Audio;
-using Assets.LogoMania.Components.Scripts.Model;
-using Assets.LogoMania.Components.Scripts.Representation;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 

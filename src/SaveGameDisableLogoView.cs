@@ -1,5 +1,6 @@
 using System.Collections;
 using UnityEngine;
+using Assets.Code.ViewModel.Generated;
 
 /// <summary>
 /// Hides the texture and disables the collider of the answer option whose number matches a disabled

@@ -1,4 +1,3 @@
-using Assets.LogoMania.Components.Scripts.Audio;
 using UnityEngine;
 
 public class SettingsMainView : SettingsMainViewViewBase

@@ -1,5 +1,6 @@
 namespace Assets.Code.ViewModel.Generated
 {
+    using Assets.LogoMania.Components.Scripts;
     using UnityEngine;
     using System.Collections;
 

@@ -1,4 +1,3 @@
-namespace Assets.Code.ViewModel.Generated {
 	using System.Collections.Generic;
 	// Created from: TutorialViewModel
 	public class TutorialViewModel : TutorialViewModelBase
@@ -73,4 +72,3 @@ namespace Assets.Code.ViewModel.Generated {
 			list.Add(new ViewModelCommandInfo("FinishTutorial", FinishTutorial) { ParameterType = typeof ( void ) });
 		}
 	}
-}

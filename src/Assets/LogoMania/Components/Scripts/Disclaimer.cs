@@ -1,4 +1,3 @@
-using Assets.LogoMania.Plugins;
 using UnityEngine;
 
 namespace Assets.LogoMania.Components.Scripts

@@ -4,6 +4,7 @@ using UnityEngine;
 
 namespace Assets.LogoMania.Components.Scripts.Save
 {
+    using DateTime = System.DateTime;
     /// <summary>
     /// Each ISave value lives under its own PlayerPrefs key. Every getter reads storage directly,
     /// so nothing is cached here.

@@ -1,0 +1,7 @@
+namespace Assets.LogoMania.Components.Scripts.Facebook
+{
+	public interface IFacebook
+	{
+		void Initialize();
+	}
+}

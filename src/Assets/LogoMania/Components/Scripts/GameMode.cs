@@ -1,0 +1,8 @@
+namespace Assets.LogoMania.Components.Scripts
+{
+	public enum GameMode
+	{
+		LogoMania,
+		Challenge1
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+
+// <summary>
+// Class MainGameUseBombViewBase.
+// </summary>
+public class MainGameUseBombViewBase : MainGameViewBase
+{
+	// <summary>
+	// CreateModel.
+	// </summary>
+	// <returns>ViewModel.</returns>
+	public override ViewModel CreateModel()
+	{
+		return RequestViewModel( GameManager.Container.Resolve<MainGameController>() );
+	}
+
+	// <summary>
+	// Binds the view to the model.
+	// </summary>
+	public override void Bind()
+	{
+		base.Bind();
+	}
+}

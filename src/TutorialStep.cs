@@ -1,0 +1,6 @@
+public enum TutorialStep
+{
+	First,
+	Lives,
+	Bombs
+}

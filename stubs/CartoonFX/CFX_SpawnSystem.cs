@@ -1,0 +1,15 @@
+// Stand-in for Cartoon FX's spawn system: instead of taking an object from a pool, it hands out a new
+// copy of the effect prefab.
+using UnityEngine;
+
+public static class CFX_SpawnSystem
+{
+	/// <summary>A new copy of the prefab, active if asked; null when there is no prefab.</summary>
+	public static GameObject GetNextObject(GameObject prefab, bool activateObject)
+	{
+		if (prefab == null) return null;
+		var copy = (GameObject)Object.Instantiate(prefab);
+		copy.SetActive(activateObject);
+		return copy;
+	}
+}
