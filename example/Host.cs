@@ -28,11 +28,10 @@ namespace LogoMania.Example
 			get { return Engine.QuitRequested; }
 		}
 
-		/// <summary>A new run on the data folder: scenes registered, the bundles scene loaded and settled.</summary>
+		/// <summary>A run on the data folder: scenes registered, the bundles scene loaded and settled.</summary>
 		public void Start(string dataPath)
 		{
 			Engine.DataPath = dataPath;
-			Engine.Reset();
 			Scenes.Register();
 			Engine.LoadScene("LogoManiaBundles");
 			Engine.Run(SettleSeconds);
@@ -138,14 +137,14 @@ namespace LogoMania.Example
 			return panel.transform.localPosition.magnitude < 1f;
 		}
 
-		/// <summary>Active objects that are not inside a panel slid out of view.</summary>
+		/// <summary>Active objects that are neither inside a panel slid out of view nor shrunk to nothing.</summary>
 		static List<GameObject> Visible()
 		{
 			var hidden = new HashSet<GameObject>(Panels().Where(p => !InView(p)));
 			var visible = new List<GameObject>();
 			foreach (var go in UnityEngine.Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>())
 			{
-				bool inHidden = false;
+				bool inHidden = go.lossyScale.x < 0.01f || go.lossyScale.y < 0.01f;
 				for (var t = go; t != null && !inHidden; t = t.parent) inHidden = hidden.Contains(t.gameObject);
 				if (!inHidden) visible.Add(go.gameObject);
 			}

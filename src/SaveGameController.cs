@@ -31,6 +31,7 @@ public class SaveGameController : SaveGameControllerBase
 		saveGame.DisabledOption3 = Save.DisabledOption3;
 		saveGame.FinishedTutorial = Save.FinishedTutorial;
 		saveGame.GameKOs = Save.GameKOs;
+		saveGame.Challenge01KOs = Save.Challenge01KOs;
 		saveGame.UserID = Save.UserId;
 	}
 

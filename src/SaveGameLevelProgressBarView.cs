@@ -7,8 +7,8 @@ public class SaveGameLevelProgressBarView : SaveGameLevelProgressBarViewViewBase
 
     public override void Start()
     {
-        base.Start();
         FindSlider();
+        base.Start();
     }
 
     private void FindSlider()

@@ -51,7 +51,6 @@ namespace LogoMania.Tests
 				fsm.AddTransition("Enter", "Entered", "Pop");
 				fsm.AddTransition("Pop", "Popped", "Exit");
 			});
-			Engine.DataPath = _run.DataPath;
 			Engine.LoadScene("Actions");
 			Engine.Frame();
 

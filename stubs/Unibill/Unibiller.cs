@@ -54,6 +54,7 @@ public static class Unibiller
 		_items.Clear();
 		foreach (var product in JsonConvert.DeserializeObject<Dictionary<string, string>>(inventory.text))
 			_items[product.Key] = new PurchasableItem { Id = product.Key, localizedPriceString = product.Value };
+		Console.WriteLine("[store] ready with " + _items.Count + " products");
 		if (onBillerReady != null) onBillerReady(UnibillState.SUCCESS);
 	}
 

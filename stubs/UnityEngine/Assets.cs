@@ -168,8 +168,6 @@ namespace UnityEngine
 
 	public class WWW : IDisposable
 	{
-		static readonly HttpClient _client = new HttpClient { Timeout = TimeSpan.FromSeconds(20) };
-
 		readonly string _url;
 		readonly string _cacheFile;
 		Task<byte[]> _download;
@@ -192,7 +190,7 @@ namespace UnityEngine
 			}
 			if (url.StartsWith("http://") || url.StartsWith("https://"))
 			{
-				_download = _client.GetByteArrayAsync(url);
+				_download = new HttpClient { Timeout = TimeSpan.FromSeconds(20) }.GetByteArrayAsync(url);
 				return;
 			}
 			var path = url.StartsWith("file://") ? url.Substring(7) : url;

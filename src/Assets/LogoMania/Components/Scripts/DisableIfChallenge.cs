@@ -8,7 +8,7 @@ namespace Assets.LogoMania.Components.Scripts
 		/// <summary>
 		/// Deactivating in Awake stops Start from running on this object's components.
 		/// </summary>
-		public void Awake() {
+		public void Start() {
 			if(GameModeFinder.IsChallenge)
 			{
 				gameObject.SetActive(false);
