@@ -38,7 +38,7 @@ namespace LogoMania.Example
 
 			// The play area.
 			var game = SceneKit.Obj("Game", root);
-			var view = SceneKit.Add<LogoManiaView>(game);
+			SceneKit.Add<LogoManiaView>(game);
 			SceneKit.Add<MainGameTickNow>(SceneKit.Obj("Tick", game));
 
 			var logo = SceneKit.Texture("Logo", game);

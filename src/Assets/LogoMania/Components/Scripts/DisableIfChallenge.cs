@@ -6,7 +6,8 @@ namespace Assets.LogoMania.Components.Scripts
 	public class DisableIfChallenge : MonoBehaviour {
 	
 		/// <summary>
-		/// Deactivating in Awake stops Start from running on this object's components.
+		/// Runs in Start, once the scene manager has set the mode; deactivating stops Start from running
+		/// on this object's components that have not started yet.
 		/// </summary>
 		public void Start() {
 			if(GameModeFinder.IsChallenge)
