@@ -196,6 +196,7 @@ namespace LogoMania.Tests
 			Assert.Contains("Logo shows Challenge0101/sin", start);
 			Assert.DoesNotContain("LogoName", start);
 			Assert.DoesNotContain("Bomb", start);
+			Assert.Equal(new Vector3(0, 560, 0), GameObject.Find("Level").transform.localPosition);
 			Assert.Contains("[dialog]", _run.Do("key escape"));
 			_run.Do("choose Cancel");
 

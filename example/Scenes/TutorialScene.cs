@@ -62,6 +62,8 @@ namespace LogoMania.Example
 				EaseCurve = GoEaseType.BackIn,
 				FinishEvent = new FsmEvent("WrongGone")
 			});
+			// Once shrunk away, the wrong options are switched off.
+			SceneKit.Add<DisableAfterTween>(wrongLogos);
 			exitWrong.AddState("LivesEnter", new GoKitPositionTo
 			{
 				TweenGameObject = new FsmOwnerDefault(livesPanel),
@@ -69,7 +71,7 @@ namespace LogoMania.Example
 				Space = Space.Self,
 				Time = 0.3f,
 				EaseCurve = GoEaseType.BackOut
-			});
+			}, new SendMessage { MethodName = "Disable" });
 			exitWrong.AddTransition("Wait", "ExitWrong", "ExitWrong");
 			exitWrong.AddTransition("ExitWrong", "WrongGone", "LivesEnter");
 

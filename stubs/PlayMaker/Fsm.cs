@@ -314,3 +314,22 @@ public class PlayMakerFSM : MonoBehaviour
 		Fsm.Event(eventName);
 	}
 }
+
+namespace HutongGames.PlayMaker.Actions
+{
+	/// <summary>
+	/// Host-side action, for the scene builders: sends a Unity message to a GameObject's behaviours,
+	/// as scenes wire a method to run when a state is entered.
+	/// </summary>
+	public class SendMessage : FsmStateAction
+	{
+		public FsmOwnerDefault GameObject;
+		public FsmString MethodName;
+
+		public override void OnEnter()
+		{
+			Fsm.GetOwnerDefaultTarget(GameObject).SendMessage(MethodName.Value);
+			Finish();
+		}
+	}
+}
