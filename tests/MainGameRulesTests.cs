@@ -23,13 +23,14 @@ namespace LogoMania.Tests
 		LogoManiaGameViewModel Game { get { return _scene.LogoManiaGame; } }
 		SaveGameViewModel Save { get { return _scene.SaveGame; } }
 
-		void StartGame(int lives, int level = 0)
+		void StartGame(int lives, int level = 0, bool quickRespawn = false)
 		{
 			Engine.DataPath = _run.DataPath;
 			Engine.Reset();
+			if (quickRespawn) Unibiller.MarkPurchasedForTest("com.peltara.logomania.quickrespawn");
 			PlayerPrefs.SetInt("logomania_lives", lives);
 			PlayerPrefs.SetInt("logomania_level", level);
-			var logos = new ILogoAsset[12];
+			var logos = new ILogoAsset[100];
 			for (int i = 0; i < logos.Length; i++) logos[i] = new LogoAsset { Nombre = "Logo" + i, Carpeta = "L" + i.ToString("0000") };
 			var container = GameManager.Container;
 			container.RegisterInstance<IAnalytics>(new FakeEditorAnalytics());
@@ -72,6 +73,42 @@ namespace LogoMania.Tests
 			Game.ChooseAnswer.Execute(0);
 			Assert.Equal(LogoManiaGameState.Congratulations, Game.Status);
 			Assert.Equal(3, Save.Lives);
+		}
+
+		[Fact]
+		public void LockTimesFollowTheLevelAndQuickRespawnCapsThemAtFiveMinutes()
+		{
+			var lockTimes = new ConfigModel().LockTimes;
+			StartGame(lives: 1, level: 95);
+			Game.ChooseAnswer.Execute(1);
+			Assert.Equal(_clock.Now.AddSeconds(lockTimes[lockTimes.Length - 1]), Save.LockTime);
+
+			StartGame(lives: 1, level: 75, quickRespawn: true);
+			Game.ChooseAnswer.Execute(1);
+			Assert.Equal(_clock.Now.AddSeconds(300), Save.LockTime);
+
+			StartGame(lives: 1, level: 15, quickRespawn: true);
+			Game.ChooseAnswer.Execute(1);
+			Assert.Equal(_clock.Now.AddSeconds(lockTimes[1]), Save.LockTime);
+		}
+
+		[Fact]
+		public void AnswersCountOnlyInPlayAndContinueOnlyAfterARightAnswer()
+		{
+			StartGame(lives: 3, level: 4);
+			Game.Continue.Execute();
+			Assert.Equal(4, Save.Level);
+
+			Game.ChooseAnswer.Execute(0);
+			Game.ChooseAnswer.Execute(2);
+			Assert.Equal(3, Save.Lives);
+			Assert.False(Save.DisabledOption2);
+
+			Game.Continue.Execute();
+			Assert.Equal(5, Save.Level);
+			Assert.Equal(LogoManiaGameState.Playing, Game.Status);
+			Game.Continue.Execute();
+			Assert.Equal(5, Save.Level);
 		}
 	}
 }
