@@ -114,7 +114,11 @@ namespace LogoMania.Example
 			SceneKit.Add<DisableIfChallenge>(bombButton);
 
 			// Panels, the shop first: LogoManiaView reads Panels[0] as the shop.
-			var shopPanel = BuildShop(root);
+			GameObject shopGrid;
+			var shopPanel = ShopPanel.Build("ShopPanel", root, out shopGrid);
+			var shopBack = SceneKit.Button("ShopBack", shopPanel);
+			var dismiss = SceneKit.Add<EnterPanel>(shopBack, e => e.Name = "Shop");
+			shopBack.GetComponent<UIButton>().onClick.Add(new EventDelegate(dismiss.Dismiss));
 
 			var congratulation = SceneKit.Panel("CongratulationPanel", root);
 			var fullLogo = SceneKit.Texture("FullLogo", congratulation);
@@ -253,83 +257,6 @@ namespace LogoMania.Example
 		static global::Panel Panel(string name, GameObject go, PanelPositions position)
 		{
 			return new global::Panel { Name = name, PanelGameObject = go, PanelPosition = position };
-		}
-
-		/// <summary>The shop panel as in the menu: bomb count, packs, upgrades, like and rate, restore and back.</summary>
-		static GameObject BuildShop(GameObject root)
-		{
-			var shopPanel = SceneKit.Panel("ShopPanel", root);
-			SceneKit.Add<SaveGameEraserLabelView>(SceneKit.Label("BombCount", shopPanel).gameObject);
-			var grid = SceneKit.Obj("Grid", shopPanel);
-			SceneKit.Add<UIGrid>(grid, g => g.cellHeight = 150);
-			var shop = SceneKit.Add<ShopPanelView>(shopPanel);
-			var prices = new UILabel[6];
-			var products = new ShopProduct[6];
-			for (int i = 0; i < 6; i++)
-			{
-				int pack = i;
-				var option = SceneKit.Obj("Pack" + i + "Option", grid);
-				SceneKit.Button("BuyPack" + i, option, () => BuyPack(shop, pack));
-				prices[i] = SceneKit.Label("Pack" + i + "Price", option);
-				products[i] = new ShopProduct
-				{
-					HeartNumber = SceneKit.Label("Pack" + i + "Hearts", option),
-					BombNumber = i == 0 ? null : SceneKit.Label("Pack" + i + "Bombs", option)
-				};
-			}
-			var labels = new ShopPriceLabels { Pack0 = prices[0], Pack1 = prices[1], Pack2 = prices[2], Pack3 = prices[3], Pack4 = prices[4], Pack5 = prices[5] };
-			var noAds = Option(grid, "NoAds", shop.ExecuteBuyNoAds, out labels.NoAds);
-			var quickRespawn = Option(grid, "QuickRespawn", shop.ExecuteBuyQuickRespawn, out labels.QuickRespawn);
-			var rewardx2 = Option(grid, "Rewardx2", shop.ExecuteBuyRewardX2, out labels.Rewardx2);
-			var like = SceneKit.Obj("LikeOption", grid);
-			SceneKit.Button("Like", like, shop.LikeGame);
-			var rate = SceneKit.Obj("RateOption", grid);
-			SceneKit.Button("Rate", rate, shop.RateGame);
-			SceneKit.Button("Restore", shopPanel, shop.ExecuteRestorePurchases);
-			var back = SceneKit.Button("ShopBack", shopPanel);
-			var dismiss = SceneKit.Add<EnterPanel>(back, e => e.Name = "Shop");
-			back.GetComponent<UIButton>().onClick.Add(new EventDelegate(dismiss.Dismiss));
-
-			shop.Labels = labels;
-			shop.NoAds = noAds;
-			shop.QuickRespawn = quickRespawn;
-			shop.Rewardx2 = rewardx2;
-			shop.Like = like;
-			shop.Rate = rate;
-			shop.Grid = grid;
-			SceneKit.Add<SettingsShopView>(grid, v =>
-			{
-				v.Pack0 = products[0];
-				v.Pack1 = products[1];
-				v.Pack2 = products[2];
-				v.Pack3 = products[3];
-				v.Pack4 = products[4];
-				v.Pack5 = products[5];
-				v.Like = like;
-				v.Rate = rate;
-			});
-			return shopPanel;
-		}
-
-		static GameObject Option(GameObject grid, string name, EventDelegate.Callback buy, out UILabel price)
-		{
-			var option = SceneKit.Obj(name + "Option", grid);
-			SceneKit.Button("Buy" + name, option, buy);
-			price = SceneKit.Label(name + "Price", option);
-			return option;
-		}
-
-		static void BuyPack(ShopPanelView shop, int pack)
-		{
-			switch (pack)
-			{
-				case 0: shop.ExecuteBuyPack0(); break;
-				case 1: shop.ExecuteBuyPack1(); break;
-				case 2: shop.ExecuteBuyPack2(); break;
-				case 3: shop.ExecuteBuyPack3(); break;
-				case 4: shop.ExecuteBuyPack4(); break;
-				case 5: shop.ExecuteBuyPack5(); break;
-			}
 		}
 	}
 }

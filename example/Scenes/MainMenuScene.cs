@@ -99,55 +99,10 @@ namespace LogoMania.Example
 
 		static GameObject Shop(GameObject parent, MainMenuView menu, GameObject stars)
 		{
-			var panel = SceneKit.Panel("Shop", parent);
+			GameObject grid;
+			var panel = ShopPanel.Build("Shop", parent, out grid);
 			var title = Title("ShopTitle", panel);
-			Add<SaveGameEraserLabelView>(Label("BombCount", panel).gameObject);
-			var grid = Obj("Grid", panel);
-			Add<UIGrid>(grid, g => g.cellHeight = 150);
-			var view = Add<ShopPanelView>(panel);
-			var buys = new EventDelegate.Callback[] { view.ExecuteBuyPack0, view.ExecuteBuyPack1, view.ExecuteBuyPack2, view.ExecuteBuyPack3, view.ExecuteBuyPack4, view.ExecuteBuyPack5 };
-			var prices = new UILabel[6];
-			var products = new ShopProduct[6];
-			for (int i = 0; i < 6; i++)
-			{
-				var option = Obj("Pack" + i + "Option", grid);
-				Button("BuyPack" + i, option, buys[i]);
-				prices[i] = Label("Pack" + i + "Price", option);
-				products[i] = new ShopProduct
-				{
-					HeartNumber = Label("Pack" + i + "Hearts", option),
-					BombNumber = i == 0 ? null : Label("Pack" + i + "Bombs", option)
-				};
-			}
-			var labels = new ShopPriceLabels { Pack0 = prices[0], Pack1 = prices[1], Pack2 = prices[2], Pack3 = prices[3], Pack4 = prices[4], Pack5 = prices[5] };
-			var noAds = Option(grid, "NoAds", view.ExecuteBuyNoAds, out labels.NoAds);
-			var quick = Option(grid, "QuickRespawn", view.ExecuteBuyQuickRespawn, out labels.QuickRespawn);
-			var x2 = Option(grid, "Rewardx2", view.ExecuteBuyRewardX2, out labels.Rewardx2);
-			var like = Obj("LikeOption", grid);
-			Button("Like", like, view.LikeGame);
-			var rate = Obj("RateOption", grid);
-			Button("Rate", rate, view.RateGame);
-			Button("Restore", panel, view.ExecuteRestorePurchases);
 			Button("ShopBack", panel, menu.ExecuteMain);
-
-			view.Labels = labels;
-			view.NoAds = noAds;
-			view.QuickRespawn = quick;
-			view.Rewardx2 = x2;
-			view.Like = like;
-			view.Rate = rate;
-			view.Grid = grid;
-			Add<SettingsShopView>(grid, s =>
-			{
-				s.Pack0 = products[0];
-				s.Pack1 = products[1];
-				s.Pack2 = products[2];
-				s.Pack3 = products[3];
-				s.Pack4 = products[4];
-				s.Pack5 = products[5];
-				s.Like = like;
-				s.Rate = rate;
-			});
 
 			// The options pulse one after another once the panel is in.
 			var fsm = PanelFsm(panel, PanelPositions.BOTTOM, title, stars, false);
@@ -157,14 +112,6 @@ namespace LogoMania.Example
 			fsm.AddTransition("Pop", "Popped", "Settle");
 			fsm.AddTransition("Settle", "Settled", "In");
 			return panel;
-		}
-
-		static GameObject Option(GameObject grid, string name, EventDelegate.Callback buy, out UILabel price)
-		{
-			var option = Obj(name + "Option", grid);
-			Button("Buy" + name, option, buy);
-			price = Label(name + "Price", option);
-			return option;
 		}
 
 		static GameObject Settings(GameObject parent, MainMenuView menu, SaveGamePlayerPrefsView save, GameObject stars)
