@@ -158,12 +158,15 @@ namespace LogoMania.Example
 			var panels = Panels().Where(InView).Select(p => p.name).ToArray();
 			if (panels.Length > 0) text.WriteLine("panels in view: " + string.Join(", ", panels));
 			var visible = Visible();
+			var repeated = new HashSet<string>(visible.GroupBy(go => go.name).Where(g => g.Count() > 1).Select(g => g.Key));
 			foreach (var go in visible)
 			{
+				// A name that several objects share is told apart by its parent's, e.g. "Option2/Option".
+				var name = repeated.Contains(go.name) && go.transform.parent != null ? go.transform.parent.name + "/" + go.name : go.name;
 				var label = go.GetComponent<UILabel>();
-				if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) text.WriteLine("  " + go.name + ": " + label.text);
+				if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) text.WriteLine("  " + name + ": " + label.text);
 				var texture = go.GetComponent<UITexture>();
-				if (texture != null && texture.enabled && texture.mainTexture != null) text.WriteLine("  " + go.name + " shows " + texture.mainTexture.name);
+				if (texture != null && texture.enabled && texture.mainTexture != null) text.WriteLine("  " + name + " shows " + texture.mainTexture.name);
 			}
 			var buttons = visible.Where(Clickable).Select(go => go.name).Distinct().ToArray();
 			if (buttons.Length > 0) text.WriteLine("buttons: " + string.Join(", ", buttons));

@@ -65,7 +65,7 @@ namespace LogoMania.Tests
 			var round = _run.Look();
 			Assert.Contains("Logo shows AndroidL0001/sin", round);
 			Assert.Contains("LogoName: ", round);
-			Assert.Equal(4, Count(round, "Option shows AndroidL0001/"));
+			Assert.Equal(4, Count(round, "/Option shows AndroidL0001/"));
 			Assert.Contains("LogoNumber: Logo 1", round);
 
 			_run.Do(Slot(true));
