@@ -25,7 +25,6 @@ namespace UnityEngine
 
 		public static string CurrentScene { get; private set; }
 		public static bool QuitRequested { get; internal set; }
-		public static int FrameCount { get; private set; }
 
 		/// <summary>Called for every object the engine destroys, so other stand-ins can drop it.</summary>
 		public static event Action<GameObject> OnDestroyed;
@@ -103,7 +102,6 @@ namespace UnityEngine
 		/// <summary>One frame: Start for new behaviours, Update, coroutines, LateUpdate, OnGUI, then pending scene loads.</summary>
 		public static void Frame()
 		{
-			FrameCount++;
 			Time.deltaTime = Step;
 			Time.time += Step;
 			Input.BeginFrame();

@@ -71,11 +71,6 @@ namespace UnityEngine
 			obj.destroyed = true;
 		}
 
-		public static void Destroy(Object obj, float delay)
-		{
-			Destroy(obj);
-		}
-
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			var go = obj as GameObject ?? (obj is Component ? ((Component)obj).gameObject : null);
@@ -117,14 +112,6 @@ namespace UnityEngine
 			return (Object)original.MemberwiseClone();
 		}
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			var copy = Instantiate(original);
-			var t = copy is GameObject ? ((GameObject)copy).transform : ((Component)copy).transform;
-			t.position = position;
-			t.rotation = rotation;
-			return copy;
-		}
 	}
 
 	public sealed class GameObject : Object
@@ -136,18 +123,16 @@ namespace UnityEngine
 		bool _awake;
 
 		public int layer;
-		public string tag = "Untagged";
 
 		public GameObject() : this("New Game Object")
 		{
 		}
 
-		public GameObject(string name, params Type[] componentTypes)
+		public GameObject(string name)
 		{
 			this.name = name;
 			components.Add(new Transform { gameObject = this });
 			all.Add(this);
-			foreach (var type in componentTypes) AddComponent(type);
 		}
 
 		public Transform transform
@@ -256,11 +241,6 @@ namespace UnityEngine
 			return components.FirstOrDefault(type.IsInstanceOfType);
 		}
 
-		public T[] GetComponents<T>()
-		{
-			return components.OfType<T>().ToArray();
-		}
-
 		public T GetComponentInChildren<T>()
 		{
 			return GetComponentsInChildren<T>().FirstOrDefault();
@@ -321,7 +301,6 @@ namespace UnityEngine
 		{
 			var copy = new GameObject(name + (parent == null ? "(Clone)" : ""));
 			copy.layer = layer;
-			copy.tag = tag;
 			copy._activeSelf = _activeSelf;
 			copy.transform.CopyFrom(transform);
 			if (parent != null) copy.transform.parent = parent;
@@ -356,11 +335,6 @@ namespace UnityEngine
 			set { gameObject.name = value; }
 		}
 
-		public string tag
-		{
-			get { return gameObject.tag; }
-		}
-
 		public Collider collider
 		{
 			get { return GetComponent<Collider>(); }
@@ -376,11 +350,6 @@ namespace UnityEngine
 			return gameObject.GetComponent(type);
 		}
 
-		public T[] GetComponents<T>()
-		{
-			return gameObject.GetComponents<T>();
-		}
-
 		public T GetComponentInChildren<T>()
 		{
 			return gameObject.GetComponentInChildren<T>();
@@ -394,11 +363,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
 			return gameObject.GetComponentsInChildren<T>(includeInactive);
-		}
-
-		public void SendMessage(string methodName)
-		{
-			gameObject.SendMessage(methodName);
 		}
 	}
 
@@ -459,8 +423,6 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public bool useGUILayout = true;
-
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			return Engine.StartCoroutine(this, routine);
@@ -471,10 +433,6 @@ namespace UnityEngine
 			Engine.StopCoroutinesOf(this);
 		}
 
-		public static void print(object message)
-		{
-			Debug.Log(message);
-		}
 	}
 
 	public sealed class Coroutine
@@ -522,11 +480,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void SetParent(Transform newParent)
-		{
-			parent = newParent;
-		}
-
 		public Transform root
 		{
 			get { return parent == null ? this : parent.root; }
@@ -544,19 +497,7 @@ namespace UnityEngine
 
 		public Transform FindChild(string name)
 		{
-			return Find(name);
-		}
-
-		public Transform Find(string name)
-		{
-			var parts = name.Split('/');
-			Transform current = this;
-			foreach (var part in parts)
-			{
-				current = current.children.FirstOrDefault(c => c.name == part);
-				if (current == null) return null;
-			}
-			return current;
+			return children.FirstOrDefault(c => c.name == name);
 		}
 
 		public IEnumerator GetEnumerator()
@@ -596,16 +537,5 @@ namespace UnityEngine
 			set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
-
-		public Vector3 localEulerAngles
-		{
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
-		}
 	}
 }
