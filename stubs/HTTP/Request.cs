@@ -39,12 +39,9 @@ namespace HTTP
 			_url = url;
 		}
 
-		public bool isDone { get; private set; }
-
 		/// <summary>Starts the request; yield the result from a coroutine to wait until it ends.</summary>
 		public IEnumerator Send()
 		{
-			isDone = false;
 			response = null;
 			exception = null;
 			_task = Fetch();
@@ -56,7 +53,6 @@ namespace HTTP
 			while (!_task.IsCompleted) yield return null;
 			if (_task.Status == TaskStatus.RanToCompletion) response = _task.Result;
 			else exception = _task.Exception.GetBaseException();
-			isDone = true;
 		}
 
 		async Task<Response> Fetch()

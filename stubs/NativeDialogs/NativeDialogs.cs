@@ -11,7 +11,6 @@ public class NativeDialogs
 		public string Title { get; internal set; }
 		public string Message { get; internal set; }
 		public string[] Buttons { get; internal set; }
-		public bool Cancelable { get; internal set; }
 		internal Action<string> callback;
 	}
 
@@ -35,7 +34,6 @@ public class NativeDialogs
 			Title = title,
 			Message = message,
 			Buttons = buttons ?? new string[0],
-			Cancelable = cancelable,
 			callback = callback
 		};
 		_open.Add(box);

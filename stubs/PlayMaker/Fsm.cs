@@ -42,11 +42,6 @@ namespace HutongGames.PlayMaker
 	public class FsmBool : NamedVariable
 	{
 		public bool Value;
-
-		public static implicit operator FsmBool(bool value)
-		{
-			return new FsmBool { Value = value };
-		}
 	}
 
 	public class FsmString : NamedVariable
@@ -62,11 +57,6 @@ namespace HutongGames.PlayMaker
 	public class FsmVector2 : NamedVariable
 	{
 		public Vector2 Value;
-
-		public static implicit operator FsmVector2(Vector2 value)
-		{
-			return new FsmVector2 { Value = value };
-		}
 	}
 
 	public class FsmVector3 : NamedVariable
@@ -127,11 +117,6 @@ namespace HutongGames.PlayMaker
 		internal bool finished;
 
 		public Fsm Fsm { get; internal set; }
-
-		public GameObject Owner
-		{
-			get { return Fsm.GameObject; }
-		}
 
 		/// <summary>Editor defaults; not called at run time.</summary>
 		public virtual void Reset()

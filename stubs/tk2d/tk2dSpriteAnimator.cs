@@ -6,7 +6,6 @@ using UnityEngine;
 
 public class tk2dSpriteAnimationClip
 {
-	internal string clipName;
 }
 
 public class tk2dSpriteAnimator : MonoBehaviour
@@ -19,7 +18,7 @@ public class tk2dSpriteAnimator : MonoBehaviour
 	public void Play(string name)
 	{
 		StopAllCoroutines();
-		StartCoroutine(PlayClip(new tk2dSpriteAnimationClip { clipName = name }));
+		StartCoroutine(PlayClip(new tk2dSpriteAnimationClip()));
 	}
 
 	public void StopAndResetFrame()
