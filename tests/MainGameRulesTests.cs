@@ -25,7 +25,6 @@ namespace LogoMania.Tests
 
 		void StartGame(int lives, int level = 0, bool quickRespawn = false)
 		{
-			Engine.DataPath = _run.DataPath;
 			Engine.Reset();
 			if (quickRespawn) Unibiller.MarkPurchasedForTest("com.peltara.logomania.quickrespawn");
 			PlayerPrefs.SetInt("logomania_lives", lives);
