@@ -59,9 +59,8 @@ public class SaveGameAdView : SaveGameAdViewViewBase
             return;
         }
 
-        // Level 0 is excluded because 0 % n is 0, which would show an ad at the start; so is the
-        // time before the online settings give the pacing.
-        if (value == 0 || _settings.RoundsPerAd == 0) return;
+        // Level 0 is excluded because 0 % n is 0, which would show an ad at the start.
+        if (value == 0) return;
 
         if (value % _settings.RoundsPerAd == 0)
         {

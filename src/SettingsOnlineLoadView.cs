@@ -20,13 +20,14 @@ public class SettingsOnlineLoadView : SettingsOnlineLoadViewViewBase
 
         _analytics = GameManager.Container.Resolve<IAnalytics>();
 
-        // Runs as a coroutine so the request does not block the frame; Settings keeps its current
-        // values until MoveConfig runs.
+        // Runs as a coroutine so the request does not block the frame; Settings holds the defaults
+        // until the answer arrives.
         StartCoroutine(LoadConfigCoroutine());
     }
 
     IEnumerator LoadConfigCoroutine()
     {
+        KeepPreviousConfig();
         var request = CreateRequest();
         yield return request.Send();
 
@@ -43,21 +44,17 @@ public class SettingsOnlineLoadView : SettingsOnlineLoadViewViewBase
         DebugTools.Log("Cargada la configuración online.");
         _analytics.LogEvent("loaded_online_config");
 
-        // Only JsonReaderException is caught; other Json.NET exceptions would escape the coroutine
-        // and skip MoveConfig.
+        // A body that yields no model (empty or the literal "null") keeps the defaults.
         try
         {
-            _tempConfigModel = Newtonsoft.Json.JsonConvert.DeserializeObject<ConfigModel>(request.response.Text);
+            _tempConfigModel = Newtonsoft.Json.JsonConvert.DeserializeObject<ConfigModel>(request.response.Text) ?? _tempConfigModel;
         }
-        catch (Newtonsoft.Json.JsonReaderException)
+        catch (Newtonsoft.Json.JsonException)
         {
-            // After a parse failure _tempConfigModel is still null, so KeepPreviousConfig fills in
-            // defaults and calls MoveConfig, and then the MoveConfig below runs a second time with
-            // the same defaults.
+            // After a parse failure _tempConfigModel still holds the defaults, so the MoveConfig
+            // below moves them again.
             TreatJsonDeserializationException();
         }
-        // If the body deserializes to null (for example the literal "null"), MoveConfig
-        // dereferences a null model.
         MoveConfig();
     }
 

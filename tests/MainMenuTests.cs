@@ -110,17 +110,16 @@ namespace LogoMania.Tests
 		}
 
 		[Fact]
-		public void ABrokenOrMissingConfigKeepsTheDefaults()
+		public void ABrokenEmptyOrMissingConfigKeepsTheDefaults()
 		{
-			using (new ContentHost("{ broken"))
-			{
-				StartMenu();
-				_run.Do("click ShopButton");
-				Assert.Contains("Pack0Hearts: +10", _run.Look());
-			}
-			_run.Restart().Until("LogoManiaMainMenu");
-			_run.Do("click ShopButton");
-			Assert.Contains("Pack0Hearts: +10", _run.Look());
+			StartMenu();
+			foreach (var body in new[] { "{ broken", "", null })
+				using (body == null ? null : new ContentHost(body))
+				{
+					_run.Restart().Until("LogoManiaMainMenu");
+					_run.Do("click ShopButton");
+					Assert.Contains("Pack0Hearts: +10", _run.Look());
+				}
 		}
 	}
 }
