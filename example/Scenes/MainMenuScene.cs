@@ -130,7 +130,7 @@ namespace LogoMania.Example
 			Add<LanguageSelection>(language);
 			Button("Reset", panel, save.ExecuteReset);
 			var disclaimer = Button("Disclaimer", panel);
-			var show = Add<Disclaimer>(disclaimer, d => d.DisclaimerText = new TextAsset(""));
+			var show = Add<Disclaimer>(disclaimer, d => d.DisclaimerText = (TextAsset)Resources.Load("Disclaimer"));
 			disclaimer.GetComponent<UIButton>().onClick.Add(new EventDelegate(show.ShowDisclaimer));
 			Button("SettingsBack", panel, menu.ExecuteMain);
 			PanelFsm(panel, PanelPositions.RIGHT, title, stars);
