@@ -167,6 +167,10 @@ namespace LogoMania.Example
 				if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) text.WriteLine("  " + name + ": " + label.text);
 				var texture = go.GetComponent<UITexture>();
 				if (texture != null && texture.enabled && texture.mainTexture != null) text.WriteLine("  " + name + " shows " + texture.mainTexture.name);
+				var sprite = go.GetComponent<UISprite>();
+				if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName)) text.WriteLine("  " + name + " shows sprite " + sprite.spriteName);
+				var slider = go.GetComponent<UISlider>();
+				if (slider != null) text.WriteLine("  " + name + " slider at " + slider.value.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture));
 			}
 			var buttons = visible.Where(Clickable).Select(go => go.name).Distinct().ToArray();
 			if (buttons.Length > 0) text.WriteLine("buttons: " + string.Join(", ", buttons));

@@ -1,5 +1,5 @@
 // Stand-in for Cartoon FX's spawn system: instead of taking an object from a pool, it hands out a new
-// copy of the effect prefab.
+// copy of the effect prefab and prints the effect's name.
 using UnityEngine;
 
 public static class CFX_SpawnSystem
@@ -8,6 +8,7 @@ public static class CFX_SpawnSystem
 	public static GameObject GetNextObject(GameObject prefab, bool activateObject)
 	{
 		if (prefab == null) return null;
+		System.Console.WriteLine("[fx] " + prefab.name);
 		var copy = (GameObject)Object.Instantiate(prefab);
 		copy.SetActive(activateObject);
 		return copy;
