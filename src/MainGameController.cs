@@ -215,6 +215,9 @@ public class MainGameController : MainGameControllerBase
 	public override void AddLives(MainGameViewModel logoManiaGame, int lives) {
 		base.AddLives(logoManiaGame, lives);
 		SaveGame.Lives += lives;
+		// A level-up gift has been given, so it is not shown again.
+		if (logoManiaGame.Status == LogoManiaGameState.LevelUp)
+			Save.ShouldLevelUp = false;
 		// Adding lives lifts a lock or roulette screen and goes straight back to play.
 		if (logoManiaGame.Status == LogoManiaGameState.Locked || logoManiaGame.Status == LogoManiaGameState.UnlockGame) {
 			RouletteUnlockGame.Enabled = false;
@@ -229,6 +232,8 @@ public class MainGameController : MainGameControllerBase
 	public override void AddBombs(MainGameViewModel logoManiaGame, int bombs) {
 		base.AddBombs(logoManiaGame, bombs);
 		SaveGame.Erasers += bombs;
+		if (logoManiaGame.Status == LogoManiaGameState.LevelUp)
+			Save.ShouldLevelUp = false;
 		Analytics.LogEvent("bomb_added", new Dictionary<string, string> {
 			{ "bombs", bombs.ToString() }
 		});

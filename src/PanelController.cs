@@ -36,9 +36,9 @@ public class PanelController : MonoSingleton<PanelController>
           var uiRoot = UIRoot.list[0];
 
           var aspect = (float) Screen.width/(float) Screen.height;
-          // The width is derived from the root's manual height times the aspect ratio, so the
+          // The width is derived from the root's active height times the aspect ratio, so the
           // offsets are in UI units, not pixels.
-          var screenSize = new Vector2(uiRoot.manualHeight*aspect, uiRoot.activeHeight);
+          var screenSize = new Vector2(uiRoot.activeHeight*aspect, uiRoot.activeHeight);
 
           var bounds = NGUIMath.CalculateRelativeWidgetBounds(go.transform);
           var newPosition = Vector3.zero;

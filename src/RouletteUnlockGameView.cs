@@ -103,8 +103,8 @@ public class RouletteUnlockGameView : RouletteUnlockGameViewViewBase
     public void StartSpinning()
     {
         var result = ChooseNumber();
-        // The hard-coded 11 assumes 12 slots, and slots are counted clockwise from the top.
-        float degree = _divisionDegrees * (11 - result);
+        // Slots are counted clockwise from the top.
+        float degree = _divisionDegrees * (Numbers.Length - 1 - result);
 
         float half = _divisionDegrees / 2;
 

@@ -44,15 +44,15 @@ public class SaveGameLiveCounterView : SaveGameLiveCounterViewViewBase
     {
         base.LivesChanged(lives);
 
-        // Gains redraw at once. Losses, including an unchanged value, animate first. The -1 start
-        // makes the first call a gain.
+        // Gains redraw at once. Losses, including an unchanged value, animate first on the counter
+        // shown until then. The -1 start makes the first call a gain.
         if (_previousLives < lives)
         {
             UpdateCounter(lives);
         }
         else
         {
-            if (lives > _livesToSwitch)
+            if (_previousLives > _livesToSwitch)
             {
                 StartCoroutine(AnimateLossAlternateCounter());
             }

@@ -1,7 +1,9 @@
 // Jobs 4 to 9 and 13: rounds, wrong answers and the lock, the roulette, bombs, level-up and the end,
 // Challenge 01 and the ads, played through the game scene the example builds.
 using System;
+using System.IO;
 using System.Linq;
+using Assets.LogoMania.Components.Scripts.Bundles;
 using DateTimeUtility;
 using UnityEngine;
 using Xunit;
@@ -87,9 +89,42 @@ namespace LogoMania.Tests
 		}
 
 		[Fact]
+		public void ALogoWhoseBundleFailsToLoadShowsBlankAndTheGameGoesOn()
+		{
+			var bundle = Path.Combine(Application.streamingAssetsPath, BundlePlatform.Platform, BundlePlatform.Platform + "L0002.unity3d");
+			File.Move(bundle, bundle + ".away");
+			try
+			{
+				PlayGame();
+				var printed = _run.Do(Slot(true), "click Continue");
+				var blank = _run.Look();
+				Assert.Contains("LogoNumber: Logo 2", blank);
+				Assert.DoesNotContain("Logo shows", blank);
+				Assert.DoesNotContain("panels in view", blank);
+				for (int i = 1; i <= 4 && !_run.Look().Contains("CongratulationPanel"); i++) printed += _run.Do("click Option" + i);
+				printed += _run.Do("click Continue");
+				printed += _run.Do(Slot(true));
+				Assert.Contains("FullLogo shows AndroidL0003/com", _run.Look());
+				Assert.DoesNotContain("exception", printed);
+			}
+			finally
+			{
+				File.Move(bundle + ".away", bundle);
+			}
+		}
+
+		[Fact]
 		public void WrongAnswersHideTheOptionAndCostLivesUntilTheLastLocksTheGame()
 		{
+			// Five lives show as "+2"; losing one explodes on that label, not on a hidden heart.
+			PlayGame(("logomania_lives", 5));
+			var shown = GameObject.Find("LivesCount").transform.position;
+			_run.Do(Slot(false));
+			Assert.Equal(shown, GameObject.Find("LifeExplosion(Clone)").transform.position);
+			Assert.Equal(4, Count(_run.Look(), "\u2665"));
+
 			// The countdown reads the real clock.
+			Engine.Reset();
 			PlayGame(false, ("logomania_lives", 2));
 			var wrong = Slot(false);
 			_run.Do(wrong);
@@ -178,6 +213,10 @@ namespace LogoMania.Tests
 			var next = _run.Look();
 			Assert.DoesNotContain("LevelUpPanel", next);
 			Assert.Contains("LogoNumber: Logo 11", next);
+			_run.Do("key escape");
+			_run.Until("LogoManiaMainMenu");
+			_run.Do("click Play");
+			Assert.DoesNotContain("LevelUpPanel", _run.Until("LogoManiaGame").Look());
 
 			_run.Do(Slot(true), "click Continue");
 			Assert.Contains("EndGamePanel", _run.Look());

@@ -54,8 +54,9 @@ namespace LogoMania.Tests
 			_run.Until("LogoManiaMainMenu");
 			// A 3:4 screen under a 9:16 root grows the logo by the difference of the ratios.
 			Assert.Equal(1.1875f, GameObject.Find("Logo").transform.localScale.x, 3);
-			Assert.Equal(new[] { -220f, 0f, 220f }, new[] { "ShopButton", "SettingsButton", "ChallengesButton" }
-				.Select(name => GameObject.Find(name).transform.localPosition.x));
+			// The row sits below the play button; its buttons keep their own height in it.
+			Assert.Equal(new[] { new Vector3(-220, 0, 0), Vector3.zero, new Vector3(220, 0, 0) }, new[] { "ShopButton", "SettingsButton", "ChallengesButton" }
+				.Select(name => GameObject.Find(name).transform.localPosition));
 		}
 	}
 }

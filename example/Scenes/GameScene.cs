@@ -85,8 +85,9 @@ namespace LogoMania.Example
 
 			var lives = SceneKit.Obj("Lives", game);
 			var hearts = SceneKit.Obj("Hearts", lives);
-			// A heart's art is a sign in a label, so that a look shows the lives the counter draws.
-			for (int i = 1; i <= 6; i++) SceneKit.Label("Heart" + i, hearts, "\u2665");
+			// The hearts stand in a row; a heart's art is a sign in a label, so that a look shows the
+			// lives the counter draws.
+			for (int i = 1; i <= 6; i++) SceneKit.Label("Heart" + i, hearts, "\u2665").transform.localPosition = new Vector3(60 * i, 0, 0);
 			var moreLives = SceneKit.Obj("MoreLives", lives);
 			SceneKit.Add<UISprite>(moreLives, s => s.width = s.height = 48);
 			SceneKit.Label("LivesCount", moreLives);

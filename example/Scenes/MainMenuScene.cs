@@ -41,6 +41,7 @@ namespace LogoMania.Example
 			Add<SaveGameLevelLabelView>(Label("LevelLabel", main).gameObject);
 			Add<SaveGameLogoLabelView>(Label("LogoLabel", main).gameObject);
 			var row = Obj("MenuButtons", main);
+			row.transform.localPosition = new Vector3(0, -400, 0);
 			var rowButtons = new[]
 			{
 				Button("ShopButton", row, menu.ExecuteShopMenu),

@@ -111,6 +111,12 @@ public class GoTweenConfig
 		return Set(Kind.Rotation, endValue, isRelative);
 	}
 
+	public GoTweenConfig clearProperties()
+	{
+		properties.Clear();
+		return this;
+	}
+
 	public GoTweenConfig setEaseType(GoEaseType easeType)
 	{
 		this.easeType = easeType;

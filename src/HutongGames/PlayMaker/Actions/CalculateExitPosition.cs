@@ -26,7 +26,7 @@ namespace HutongGames.PlayMaker.Actions
 			
 			UIRoot root = UIRoot.list[0];
 			float aspect = (float)Screen.width / Screen.height;
-			Vector2 screenSize = new Vector2(root.manualHeight * aspect, root.activeHeight);
+			Vector2 screenSize = new Vector2(root.activeHeight * aspect, root.activeHeight);
 			Bounds bounds = NGUIMath.CalculateRelativeWidgetBounds(aGameObject.transform);
 			if (bounds.extents.x == 0 && bounds.extents.y == 0)
 			{

@@ -74,6 +74,7 @@ namespace HutongGames.PlayMaker.Actions
 
         public override void OnEnter()
         {
+			tweenConfig.clearProperties();
 			if (Space == UnityEngine.Space.Self)
 			{
             	tweenConfig.localPosition(Position.Value, false);

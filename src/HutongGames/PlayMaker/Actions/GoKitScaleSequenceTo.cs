@@ -82,7 +82,7 @@ namespace HutongGames.PlayMaker.Actions
 			for (int i=0; i<_transforms.Length; i++)
 			{
 				GoTweenConfig aConfig = _tweenConfigs[i];
-            	aConfig.scale(Scale.Value, false);
+            	aConfig.clearProperties().scale(Scale.Value, false);
 				Go.to(_transforms[i], time, aConfig);
 			}
 		}
@@ -99,7 +99,7 @@ namespace HutongGames.PlayMaker.Actions
 
         public override void OnEnter()
         {
-            tweenConfig.scale(Scale.Value, false);
+            tweenConfig.clearProperties().scale(Scale.Value, false);
             base.OnEnter();
         }
     }

@@ -36,15 +36,16 @@ namespace Assets.Code.ViewModel.Generated {
 
         public void DestroyTextures()
         {
-            // Destroys the textures, then unloads the bundle together with its loaded assets.
-            // Bundle must be set, or Unload throws.
+            // Destroys the textures, then unloads the bundle, if one loaded, together with its
+            // loaded assets.
             Object.Destroy(FullTexture);
             Object.Destroy(MainTexture);
             for (int i = 0; i < Options.Length; i++)
             {
                 Object.Destroy(Options[i]);
             }
-            Bundle.Unload(true);
+            if (Bundle != null)
+                Bundle.Unload(true);
             Resources.UnloadUnusedAssets();
         }
     }

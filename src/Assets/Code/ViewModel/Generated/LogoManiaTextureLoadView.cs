@@ -137,11 +137,11 @@ namespace Assets.Code.ViewModel.Generated
             using (WWW www = WWW.LoadFromCacheOrDownload(url, logoAsset.GetVersion()))
             {
                 yield return www;
-                // Errors are only logged; the loading continues, and a missing bundle then fails
-                // in LoadAssetIntoImage.
+                // On an error the logo keeps empty textures and the loading ends, so the game goes on.
                 if (www.error != null)
                 {
                     Debug.Log("Error downloading logo");
+                    yield break;
                 }
 
                 _currentLogo.Bundle = www.assetBundle;
@@ -186,6 +186,7 @@ namespace Assets.Code.ViewModel.Generated
                 if (www.error != null)
                 {
                     Debug.Log("Error downloading logo");
+                    yield break;
                 }
 
                 _currentLogo.Bundle = www.assetBundle;

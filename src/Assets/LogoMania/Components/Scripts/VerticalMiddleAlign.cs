@@ -28,7 +28,7 @@ namespace Assets.LogoMania.Components.Scripts
                 }
                 else
                 {
-                    var pos = element.transform.position;
+                    var pos = element.transform.localPosition;
                     // Centres active items on x. With 3 active, the midpoint is 1.5 and the orders
                     // are -1, 0 and 1; with 2 active they are -0.5 and 0.5.
                     var elementOrder = (i - enabledGameObjectsCount) - _midPointX + 0.5F;

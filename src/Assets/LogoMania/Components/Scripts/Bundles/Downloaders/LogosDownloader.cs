@@ -62,7 +62,7 @@ namespace Assets.LogoMania.Components.Scripts.Bundles.Downloaders
 				yield break;
 			}
 			
-			_downloadedLogos = 100;
+			_downloadedLogos = 99;
 			
 			int index = 0;
 			
