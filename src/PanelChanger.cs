@@ -150,9 +150,9 @@ public class PanelChanger : PanelChangerViewBase
             UIRoot uiroot = UIRoot.list[0];
 
             float aspect = (float) Screen.width / (float) Screen.height;
-            // Width is derived from the UIRoot's manual height times the aspect ratio. For
-            // example, 1280x720 at manual height 720 gives 1280 units.
-            Vector2 screenSize = new Vector2(uiroot.manualHeight * aspect, uiroot.activeHeight);
+            // Width is derived from the UIRoot's active height times the aspect ratio. For
+            // example, 1280x720 at active height 720 gives 1280 units.
+            Vector2 screenSize = new Vector2(uiroot.activeHeight * aspect, uiroot.activeHeight);
 
             Bounds panelSize = NGUIMath.CalculateRelativeWidgetBounds(panelGo.transform);
             
